@@ -1,0 +1,20 @@
+namespace WelneDor.CrdtManage.Sdk.Model
+{
+    public class Info_851109
+    {
+        /// <summary>
+        /// 错误码
+        /// </summary>
+        public int error_no { get; set; }
+
+        /// <summary>
+        /// 错误提示
+        /// </summary>
+        public string error_info { get; set; }
+
+        /// <summary>
+        /// 错误定位
+        /// </summary>
+        public string error_pathinfo { get; set; }
+    }
+}
