@@ -12,7 +12,6 @@ using HSUF.Framework.Core.Plugin;
 using HSUF.Wpf.Core.Threading;
 using WelneDor.Domain.Common;
 using WelneDor.Domain.Model;
-using HSUF.Framework.Models.LocalStorage;
 using WelneDor.Domain;
 
 namespace WelneDor.CrdtManage.ViewModel

@@ -8,10 +8,8 @@ using WelneDor.Domain.Model;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Wpf.Core.Threading;
 using System.Windows.Input;
-using WelneDor.CrdtManage.Common;
 using HSUCF.WPF.Core;
 using System.Collections.Generic;
-using HSUF.Framework.Models.LocalStorage;
 
 namespace WelneDor.CrdtManage.ViewModel
 {

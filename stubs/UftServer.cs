@@ -1,0 +1,79 @@
+// 替身：UFT 信用后台。内存中的表读自 XML（一个元素一行，其属性为字段）：sysnode、dict、entrust（竞价）、
+// cbpentrust（综合）、holder、client、seat。应答由表和请求算出，更新改动表；不认识的系统节点与功能号被拒绝。
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using HSUCF.Communication;
+
+namespace Uft
+{
+    public class UftServer
+    {
+        private Dictionary<string, List<Dictionary<string, string>>> tables = new Dictionary<string, List<Dictionary<string, string>>>();
+
+        /// <summary>
+        /// 从 XML 文本重新载入全部表
+        /// </summary>
+        public void Load(string xml)
+        {
+            tables = XDocument.Parse(xml).Root.Elements()
+                .GroupBy(element => element.Name.LocalName)
+                .ToDictionary(group => group.Key, group => group
+                    .Select(element => element.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value))
+                    .ToList());
+        }
+
+        public List<Dictionary<string, string>> Table(string name)
+        {
+            List<Dictionary<string, string>> table;
+            return tables.TryGetValue(name, out table) ? table : new List<Dictionary<string, string>>();
+        }
+
+        /// <summary>
+        /// 处理一个请求，返回应答的字节；拒绝时返回 null，errorInfo 说明原因
+        /// </summary>
+        public byte[] Call(int functionNo, int systemNo, byte[] request, out string errorInfo)
+        {
+            errorInfo = null;
+            if (!Table("sysnode").Any(row => Field(row, "system_no") == systemNo.ToString()))
+            {
+                errorInfo = "系统节点[" + systemNo + "]不存在";
+                return null;
+            }
+            var req = new T2UnPacker(request);
+            IEnumerable<Dictionary<string, string>> answer;
+            switch (functionNo)
+            {
+                default:
+                    errorInfo = "功能号[" + functionNo + "]不存在";
+                    return null;
+            }
+            return Pack(answer);
+        }
+
+        private static string Field(Dictionary<string, string> row, string name)
+        {
+            string value;
+            return row.TryGetValue(name, out value) ? value : "";
+        }
+
+        /// <summary>
+        /// 各行都带齐所有行出现过的字段，使同名字段总是开始新的一行
+        /// </summary>
+        private static byte[] Pack(IEnumerable<Dictionary<string, string>> rows)
+        {
+            var list = rows.ToList();
+            var names = list.SelectMany(row => row.Keys).Distinct().ToList();
+            var packer = new T2Packer();
+            foreach (var row in list)
+            {
+                foreach (var name in names)
+                {
+                    packer.AddField(name, 'S', Field(row, name));
+                }
+            }
+            return packer.PackerBuffer;
+        }
+    }
+}
