@@ -45,11 +45,60 @@ namespace Uft
             IEnumerable<Dictionary<string, string>> answer;
             switch (functionNo)
             {
+                case 852101:
+                    answer = ResetEntrust("entrust", req);
+                    break;
+                case 853179:
+                    answer = ResetEntrust("cbpentrust", req);
+                    break;
                 default:
                     errorInfo = "功能号[" + functionNo + "]不存在";
                     return null;
             }
             return Pack(answer);
+        }
+
+        /// <summary>
+        /// busi_data 的每一行：同 init_date、entrust_no、fund_account、exchange_type 的委托若在原状态，改为新状态；每行应答一行结果
+        /// </summary>
+        private List<Dictionary<string, string>> ResetEntrust(string table, T2UnPacker req)
+        {
+            string status = req.GetStr("entrust_status");
+            string oldStatus = req.GetStr("old_entrust_status");
+            var busiData = new T2UnPacker(req.GetRaw("busi_data"));
+            var answer = new List<Dictionary<string, string>>();
+            for (int i = 0; i < busiData.RowCount; i++, busiData.Next())
+            {
+                var entrust = Find(Table(table), busiData, "init_date", "entrust_no", "fund_account", "exchange_type");
+                string name = "委托[" + busiData.GetStr("entrust_no") + "]";
+                if (entrust == null)
+                {
+                    answer.Add(Answer(1, name + "不存在"));
+                }
+                else if (Field(entrust, "entrust_status") != oldStatus)
+                {
+                    answer.Add(Answer(2, name + "状态为[" + Field(entrust, "entrust_status") + "]，不是原状态[" + oldStatus + "]"));
+                }
+                else
+                {
+                    entrust["entrust_status"] = status;
+                    answer.Add(Answer(0, name + "已复位为[" + status + "]"));
+                }
+            }
+            return answer;
+        }
+
+        /// <summary>
+        /// 表中各 key 字段都与请求当前行相同的第一行
+        /// </summary>
+        private static Dictionary<string, string> Find(List<Dictionary<string, string>> table, T2UnPacker req, params string[] keys)
+        {
+            return table.FirstOrDefault(row => keys.All(key => Field(row, key) == req.GetStr(key)));
+        }
+
+        private static Dictionary<string, string> Answer(int errorNo, string errorInfo)
+        {
+            return new Dictionary<string, string> { { "error_no", errorNo.ToString() }, { "error_info", errorInfo } };
         }
 
         private static string Field(Dictionary<string, string> row, string name)

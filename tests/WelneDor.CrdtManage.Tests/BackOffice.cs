@@ -18,7 +18,7 @@ namespace WelneDor.CrdtManage.Tests
         public const string Nodes = "<sysnode system_no='1' type='secu'/><sysnode system_no='2' type='crdt'/><sysnode system_no='3' type='crdt'/>"
             + "<dict dict_name='exchange_type' sub_entry='1'/><dict dict_name='exchange_type' sub_entry='2'/>";
 
-        private static readonly UftServer Server = new UftServer();
+        internal static readonly UftServer Server = new UftServer();
 
         static BackOffice()
         {
