@@ -45,6 +45,12 @@ namespace Uft
             IEnumerable<Dictionary<string, string>> answer;
             switch (functionNo)
             {
+                case 851207:
+                    answer = QueryEntrust("entrust", req);
+                    break;
+                case 851290:
+                    answer = QueryEntrust("cbpentrust", req);
+                    break;
                 case 852101:
                     answer = ResetEntrust("entrust", req);
                     break;
@@ -56,6 +62,29 @@ namespace Uft
                     return null;
             }
             return Pack(answer);
+        }
+
+        /// <summary>
+        /// 状态在 en_entrust_status 中、市场在 en_exchange_type（逗号分隔）中、curr_time 在 begin_time 至 end_time 内、
+        /// record_no 等于 old_record_no 的委托
+        /// </summary>
+        private IEnumerable<Dictionary<string, string>> QueryEntrust(string table, T2UnPacker req)
+        {
+            string statuses = req.GetStr("en_entrust_status");
+            string[] exchanges = req.GetStr("en_exchange_type").Split(',');
+            return Limit(Table(table).Where(row => Field(row, "entrust_status").Length == 1 && statuses.Contains(Field(row, "entrust_status"))
+                && exchanges.Contains(Field(row, "exchange_type"))
+                && Int(row, "curr_time") >= req.GetInt("begin_time") && Int(row, "curr_time") <= req.GetInt("end_time")
+                && Int(row, "record_no") == req.GetInt("old_record_no")), req);
+        }
+
+        /// <summary>
+        /// request_num 大于 0 时至多这么多行
+        /// </summary>
+        private static IEnumerable<Dictionary<string, string>> Limit(IEnumerable<Dictionary<string, string>> rows, T2UnPacker req)
+        {
+            int requestNum = req.GetInt("request_num");
+            return requestNum > 0 ? rows.Take(requestNum) : rows;
         }
 
         /// <summary>
@@ -105,6 +134,12 @@ namespace Uft
         {
             string value;
             return row.TryGetValue(name, out value) ? value : "";
+        }
+
+        private static int Int(Dictionary<string, string> row, string name)
+        {
+            string value = Field(row, name);
+            return value.Length == 0 ? 0 : int.Parse(value);
         }
 
         /// <summary>

@@ -181,6 +181,7 @@ namespace WelneDor.CrdtManage.ViewModel
             {
                 this.SystemNodeList = new ObservableCollection<UftSystemNode>();
                 this.CommEntrust = new ObservableCollection<info_commentrust>();
+                this.ShowEntrust = new ObservableCollection<info_commentrust>();
                 this.PlatTypeList = new ObservableCollection<UftPlatType>();
                 this.OldEntrustStatusList = new ObservableCollection<UftEntrustStatus>();
                 this.NewEntrustStatusList = new ObservableCollection<UftEntrustStatus>();
