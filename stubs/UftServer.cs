@@ -57,6 +57,18 @@ namespace Uft
                 case 853179:
                     answer = ResetEntrust("cbpentrust", req);
                     break;
+                case 851402:
+                    answer = Limit(Table("holder").Where(row => Field(row, "fund_account") == req.GetStr("fund_account")), req);
+                    break;
+                case 851400:
+                    answer = Table("client").Where(row => Field(row, "fund_account") == req.GetStr("fund_account"));
+                    break;
+                case 850024:
+                    answer = QuerySeat(req);
+                    break;
+                case 851109:
+                    answer = ModifyHolder(req);
+                    break;
                 default:
                     errorInfo = "功能号[" + functionNo + "]不存在";
                     return null;
@@ -115,6 +127,35 @@ namespace Uft
                 }
             }
             return answer;
+        }
+
+        /// <summary>
+        /// exchange_type 的席位，给出 seat_no、branch_no 时再按其筛选
+        /// </summary>
+        private IEnumerable<Dictionary<string, string>> QuerySeat(T2UnPacker req)
+        {
+            string seatNo = req.GetStr("seat_no");
+            int branchNo = req.GetInt("branch_no");
+            return Table("seat").Where(row => Field(row, "exchange_type") == req.GetStr("exchange_type")
+                && (seatNo.Length == 0 || Field(row, "seat_no") == seatNo)
+                && (branchNo == 0 || Int(row, "branch_no") == branchNo));
+        }
+
+        /// <summary>
+        /// 改证券账户的登记标志、席位、受益权限与限制受益类别
+        /// </summary>
+        private List<Dictionary<string, string>> ModifyHolder(T2UnPacker req)
+        {
+            var holder = Find(Table("holder"), req, "fund_account", "stock_account", "exchange_type");
+            if (holder == null)
+            {
+                return new List<Dictionary<string, string>> { Answer(1, "证券账户[" + req.GetStr("stock_account") + "]不存在") };
+            }
+            foreach (string name in new[] { "regflag", "seat_no", "holder_rights", "holder_restriction" })
+            {
+                holder[name] = req.GetStr(name);
+            }
+            return new List<Dictionary<string, string>> { Answer(0, "") };
         }
 
         /// <summary>
