@@ -78,6 +78,20 @@ namespace WelneDor.CrdtManage.Tests
         }
 
         [Fact]
+        public void ForgetsThePreviousClientWhenTheLookupFindsNothing()
+        {
+            var output = BackOffice.Load(Data);
+            var vm = Looked("F1");
+            vm.FundAccount = "F3";
+            vm.GetHolderctrlInfoCommand.Execute(null);
+            vm.ExchangeTypeChangedCommand.Execute(null);
+
+            Assert.Empty(vm.StockAccountList);
+            Assert.Null(vm.ClientName);
+            Assert.Equal(BackOffice.Lines("查询到的证券账户信息为空，请输入正确的资产账号"), output.ToString());
+        }
+
+        [Fact]
         public void RefusesEmptyFieldsAndShowsTheBackOfficeRefusal()
         {
             var output = BackOffice.Load(Data);

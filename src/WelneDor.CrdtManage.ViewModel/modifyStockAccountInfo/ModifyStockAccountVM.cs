@@ -323,6 +323,8 @@ namespace WelneDor.CrdtManage.ViewModel
         public void GetHolderctrlInfo()
         {
             StockAccountList.Clear();
+            stockAccountInfo.Clear();
+            ClientName = null;
             if (string.IsNullOrWhiteSpace(FundAccount))
             {
                 HsMessageBox.Show("资产账户或客户编号不能为空！");
