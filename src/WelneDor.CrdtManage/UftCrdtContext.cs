@@ -3,7 +3,6 @@ using HSUF.Framework;
 using HSUF.Wpf.Core.Sdk;
 using WelneDor.CrdtManage.Sdk.Command;
 using System.Windows.Data;
-using System;
 
 namespace WelneDor.CrdtManage
 {
@@ -43,7 +42,7 @@ namespace WelneDor.CrdtManage
                     return conv.Convert(obj, null, null, null);
                 }
             }
-            conv = default(T)==null?Activator.CreateInstance<T>():default(T);
+            conv = new T();
             return conv.Convert(obj, null, null, null);
         }
     }
