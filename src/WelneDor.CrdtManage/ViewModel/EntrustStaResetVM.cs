@@ -321,7 +321,7 @@ namespace WelneDor.CrdtManage.ViewModel
             this.ResetSendData.ResetEntrustList.Clear();
             foreach (var item in this.CommEntrust)
             {
-                item.IsChecked = isChecked ? true : false;
+                item.IsChecked = isChecked;
             }
             refresh();
         }
