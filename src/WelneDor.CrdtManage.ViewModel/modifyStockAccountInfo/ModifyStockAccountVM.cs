@@ -450,12 +450,10 @@ namespace WelneDor.CrdtManage.ViewModel
             RegFlag=RegFlagList.FirstOrDefault(a => a.SubEntry == temp.regflag.ToString());
             temRegflag = temp.regflag;
             var q1 = from m in HolderRestrictionList where temp.holder_restriction.Contains(m.SubEntry) select m;
-            List<UftDictObj> list = q1.ToList();
-            HolderRestriction = new ObservableCollection<UftDictObj>(list);
+            HolderRestriction = new ObservableCollection<UftDictObj>(q1);
 
             var q2 = from m in HolderRightsList where temp.holder_rights.Contains(m.SubEntry) select m;
-            List<UftDictObj> list2 = q2.ToList();
-            HolderRights = new ObservableCollection<UftDictObj>(list2);
+            HolderRights = new ObservableCollection<UftDictObj>(q2);
 
 
         }
